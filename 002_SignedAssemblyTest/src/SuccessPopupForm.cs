@@ -8,6 +8,11 @@ namespace SignedAssemblyTest {
 	/// </summary>
 	public partial class SuccessPopupForm : AniForm {
 		/// <summary>
+		/// The success message.
+		/// </summary>
+		private Label label1;
+
+		/// <summary>
 		/// Initializes the form.
 		/// </summary>
 		private void InitializeComponent ( ) {
