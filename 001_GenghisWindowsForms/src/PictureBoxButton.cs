@@ -21,7 +21,6 @@ namespace Genghis.Windows.Forms
         private Image imgBlink;
         private Image imgMouseOver;
         private Image imgMousePress;
-        private bool blnIsImageBlink;
         /// <summary>
         /// Whether the blink image is the one shown now.
         /// </summary>
@@ -126,12 +125,11 @@ namespace Genghis.Windows.Forms
         {
             get
             {
-                return this.blnIsImageBlink;
+                return this.tmrBlink.Enabled;
             }
             set
             {
                 // Blinking starts and stops on the normal image.
-                this.blnIsImageBlink = value;
                 this.blnBlinkShown = false;
                 this.tmrBlink.Enabled = value;
                 this.Image = this.imgNormal;
