@@ -43,7 +43,7 @@ namespace Genghis.Tests
 
         private static Color Shown(PictureBoxButton button)
         {
-            return button.Image == null ? Color.Empty : Color.FromArgb(((Bitmap)button.Image).GetPixel(0, 0).ToArgb());
+            return ((Bitmap)button.Image).GetPixel(0, 0);
         }
 
         [Fact]
