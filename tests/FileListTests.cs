@@ -112,6 +112,16 @@ namespace Genghis.Tests
         }
 
         [Fact]
+        public void ADefaultFilterFirstInFilterListsOnlyItsFiles()
+        {
+            this.fileList.BasePath = this.folder;
+            this.fileList.Filter = "*.txt|*.cs";
+            this.fileList.DefaultFilter = "*.txt";
+            Assert.Equal(new[] { "a.txt", "b.txt" }, Listed());
+            Assert.Equal(new object[] { "*.txt", "*.cs" }, this.Patterns.Items.Cast<object>());
+        }
+
+        [Fact]
         public void DisplayExtensionAndMultipleSelection()
         {
             this.fileList.BasePath = this.folder;
@@ -134,6 +144,30 @@ namespace Genghis.Tests
             }
             names.Sort(StringComparer.Ordinal);
             Assert.Equal(new[] { "a.txt", "b.txt" }, names);
+        }
+
+        [Fact]
+        public void ASelectionModeSetBeforeLoadingIsApplied()
+        {
+            this.fileList.FileSelectionMode = FileList.SelectionModeType.Multiple;
+            this.fileList.BasePath = this.folder;
+            Assert.Equal(SelectionMode.MultiSimple, this.Files.SelectionMode);
+        }
+
+        [Fact]
+        public void ResizeColorAndFontChangesReachSubscribers()
+        {
+            List<string> raised = new List<string>();
+            this.fileList.Resize += (sender, e) => raised.Add("Resize");
+            this.fileList.ForeColorChanged += (sender, e) => raised.Add("ForeColor");
+            this.fileList.BackColorChanged += (sender, e) => raised.Add("BackColor");
+            this.fileList.FontChanged += (sender, e) => raised.Add("Font");
+            this.fileList.Size = new Size(200, 220);
+            this.fileList.ForeColor = Color.Blue;
+            this.fileList.BackColor = Color.Yellow;
+            this.fileList.Font = new Font(FontFamily.GenericSansSerif, 12);
+            Assert.Equal(new[] { "BackColor", "Font", "ForeColor", "Resize" }, raised.Distinct().OrderBy(name => name, StringComparer.Ordinal));
+            Assert.Equal(Color.Blue, this.Files.ForeColor);
         }
 
         [Fact]

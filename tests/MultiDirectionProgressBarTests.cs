@@ -57,6 +57,60 @@ namespace Genghis.Tests
             Assert.Equal(150, bar.Maximum);
         }
 
+        private static Color PaintedAt(MultiDirectionProgressBar bar, int x)
+        {
+            using (Bitmap bitmap = new Bitmap(bar.Width, bar.Height))
+            {
+                bar.DrawToBitmap(bitmap, bar.ClientRectangle);
+                return bitmap.GetPixel(x, bar.Height / 2);
+            }
+        }
+
+        [Fact]
+        public void ValueAndFillFollowTheRangeFromMinimumToMaximum()
+        {
+            MultiDirectionProgressBar bar = new MultiDirectionProgressBar();
+            bar.FillColor = Color.Red;
+            bar.DisplayProgressText = false;
+            using (Ui.Show(bar))
+            {
+                bar.Minimum = 50;
+                Assert.Equal(50, bar.Value);
+                Assert.Equal(Color.White.ToArgb(), PaintedAt(bar, 60).ToArgb());
+                bar.Value = 75;
+                Assert.Equal(Color.Red.ToArgb(), PaintedAt(bar, 60).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), PaintedAt(bar, 120).ToArgb());
+
+                bar.Maximum = 40;
+                Assert.Equal(40, bar.Minimum);
+                Assert.Equal(40, bar.Value);
+                // With Maximum 0 the range is empty, and Value at Maximum fills the bar.
+                bar.Maximum = 0;
+                Assert.Equal(0, bar.Value);
+                Assert.Equal(Color.Red.ToArgb(), PaintedAt(bar, 60).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void AnImageStyleWithoutImageAndAnEmptyGradientStillPaint()
+        {
+            MultiDirectionProgressBar bar = new MultiDirectionProgressBar();
+            bar.Style = MultiDirectionProgressBar.ProgressBarStyle.Image;
+            using (Ui.Show(bar))
+            {
+                bar.Value = 50;
+                Assert.Equal(50, bar.Value);
+
+                // At 100 pixels wide, Value 4 leaves a gradient fill of 4 - 4 = 0 pixels.
+                bar.Width = 100;
+                bar.Style = MultiDirectionProgressBar.ProgressBarStyle.Gradient;
+                bar.GradientStartColor = Color.Red;
+                bar.GradientEndColor = Color.Blue;
+                bar.Value = 4;
+                Assert.Equal(4, bar.Value);
+            }
+        }
+
         [Fact]
         public void EachStylePaintsInEachDirection()
         {

@@ -69,6 +69,7 @@ namespace Genghis.Windows.Forms
         private void InitializeComponent()
         {
             // Instantiate each individual user controls.
+            this.components = new System.ComponentModel.Container();
             this.cmbFilter = new System.Windows.Forms.ComboBox();
             this.lstFiles = new System.Windows.Forms.ListBox();
 
@@ -137,6 +138,10 @@ namespace Genghis.Windows.Forms
         private string[] files;
         private SelectionModeType enmSelectionMode;		
         private System.Drawing.Image img_fileopen;
+        /// <summary>
+        /// Tooltip of the list, made on the first selection and disposed with the components.
+        /// </summary>
+        private ToolTip oToolTip;
         #endregion
 
         /// <summary>
@@ -264,7 +269,7 @@ namespace Genghis.Windows.Forms
 			set
 			{
 				enmSelectionMode = value;
-				// With no items, the value is only stored and the list box keeps its current mode.
+				// With no items, the value is stored and applied when the list is next loaded.
 				if (this.lstFiles.Items.Count > 0)
 				{
                     switch (value)
@@ -352,6 +357,7 @@ namespace Genghis.Windows.Forms
                 this.lstFiles.Width = this.ClientSize.Width;
                 this.cmbFilter.Width = this.ClientSize.Width; 
                 this.cmbFilter.Top = this.ClientSize.Height - this.cmbFilter.Height;
+                base.OnResize(e);
             }
             catch (Exception)
             {
@@ -368,6 +374,7 @@ namespace Genghis.Windows.Forms
             // The child controls follow this control's colors and font.
             this.lstFiles.ForeColor = this.ForeColor;
             this.cmbFilter.ForeColor = this.ForeColor;
+            base.OnForeColorChanged(e);
         }
 
         /// <summary>
@@ -378,6 +385,7 @@ namespace Genghis.Windows.Forms
         {
             this.lstFiles.BackColor = this.BackColor;
             this.cmbFilter.BackColor = this.BackColor;
+            base.OnBackColorChanged(e);
         }
 
         /// <summary>
@@ -388,6 +396,7 @@ namespace Genghis.Windows.Forms
         {
             this.lstFiles.Font = this.Font;
             this.cmbFilter.Font = this.Font;
+            base.OnFontChanged(e);
         }
 
         /// <summary>
@@ -432,10 +441,9 @@ namespace Genghis.Windows.Forms
 
                 if(strDefaultFilter.Length > 0)
                 {
-                    // The search starts at the second character, so intIndex > 0 only when the
-                    // default filter appears after the start of Filter. A default filter at
-                    // position 0 takes the else branch.
-                    intIndex = strFilter.IndexOf(strDefaultFilter, 1);
+                    // intIndex is one past the position of the default filter in Filter, so it is
+                    // greater than 0 wherever Filter holds it, the first position included.
+                    intIndex = strFilter.IndexOf(strDefaultFilter) + 1;
                 }
                 else
                 {
@@ -519,7 +527,9 @@ namespace Genghis.Windows.Forms
             {
                 // Setting SelectedIndex raises SelectedIndexChanged, which builds the tooltip and
                 // raises FileChanged. Setting the combo's index in code does not raise
-                // SelectionChangeCommitted, so the list is not reloaded.
+                // SelectionChangeCommitted, so the list is not reloaded. The stored selection
+                // mode is applied first, now that the list holds files.
+                this.FileSelectionMode = this.enmSelectionMode;
                 this.lstFiles.SelectedIndex = 0;
             }
             if (this.cmbFilter.Items.Count > 0)
@@ -574,7 +584,10 @@ namespace Genghis.Windows.Forms
                 {
                     // The tooltip appears 500 ms after hovering and hides after 2000 ms.
                     // ShowAlways lets it appear while the form is inactive.
-                    ToolTip oToolTip = new ToolTip();
+                    if (this.oToolTip == null)
+                    {
+                        this.oToolTip = new ToolTip(this.components);
+                    }
                     oToolTip.Tag = ((FileItem)(this.lstFiles.Items[this.lstFiles.SelectedIndex])).FullPath.ToString();
                     oToolTip.AutoPopDelay = 2000;
                     oToolTip.InitialDelay = 500;
@@ -647,10 +660,12 @@ namespace Genghis.Windows.Forms
                         //store the icon image to access its size.
                         Icon icon = IconReader.GetFileIcon(((FileItem)(this.lstFiles.Items[e.Index])).FullPath, IconReader.EnumIconSize.Small, false);
                         img_fileopen = icon.ToBitmap();
+                        icon.Dispose();
                         SizeF imgSize = img_fileopen.PhysicalDimension;
                         // The icon is centered vertically. For a row from 36 to 54 with a 16-pixel
                         // icon, y = 45 - 8 = 37.
                         e.Graphics.DrawImage(img_fileopen, e.Bounds.X + 5, (e.Bounds.Bottom + e.Bounds.Top)/2 - imgSize.Height/2);
+                        img_fileopen.Dispose();
                         // The text starts 25 pixels to the right, past the icon.
                         r.Offset(25,0);
                         #endregion
@@ -675,8 +690,11 @@ namespace Genghis.Windows.Forms
                             }
                             StringFormat sf = new StringFormat();
                             sf.Alignment = StringAlignment.Near;
+                            SolidBrush textBrush = new SolidBrush(e.ForeColor);
                             e.Graphics.DrawString(strObjectValue, e.Font,
-                                     new SolidBrush(e.ForeColor), r);
+                                     textBrush, r);
+                            textBrush.Dispose();
+                            sf.Dispose();
                         }
                     }
                 }

@@ -223,9 +223,12 @@ namespace Genghis.Windows.Forms
                 }
 
                 // This keeps Maximum at or above Minimum when Minimum grows past it. Setting
-                // Minimum to 150 while Maximum is 100 raises Maximum to 150.
+                // Minimum to 150 while Maximum is 100 raises Maximum to 150. Value is raised the
+                // same way, so that it stays inside the range.
                 if (value > this._maxValue)
                 this._maxValue = value;
+                if (this._iValue < this._minValue)
+                    this._iValue = this._minValue;
             }
         }
 
@@ -248,6 +251,13 @@ namespace Genghis.Windows.Forms
                     if (!this.CheckNegativeValue(value, false))
                         this._maxValue = value;
                 }
+
+                // Minimum and Value are lowered to a Maximum set below them, so that Value stays
+                // inside the range.
+                if (this._minValue > this._maxValue)
+                    this._minValue = this._maxValue;
+                if (this._iValue > this._maxValue)
+                    this._iValue = this._maxValue;
             }
             get
             {
@@ -341,7 +351,10 @@ namespace Genghis.Windows.Forms
                                 // created for the full control, rather than waiting for a later
                                 // paint message. The field is assigned first because every draw
                                 // routine reads _iValue.
-                                this.InvokePaint(this, new PaintEventArgs(this.CreateGraphics(), new Rectangle(0, 0, Width, Height)));
+                                using (Graphics graphics = this.CreateGraphics())
+                                {
+                                    this.InvokePaint(this, new PaintEventArgs(graphics, new Rectangle(0, 0, Width, Height)));
+                                }
                             }
                             else
                             {
@@ -362,7 +375,10 @@ namespace Genghis.Windows.Forms
                             if (value >= this._minValue && value <= this._maxValue)
                             {
                                 this._iValue = value;
-                                this.InvokePaint(this, new PaintEventArgs(this.CreateGraphics(), new Rectangle(0, 0, Width, Height)));
+                                using (Graphics graphics = this.CreateGraphics())
+                                {
+                                    this.InvokePaint(this, new PaintEventArgs(graphics, new Rectangle(0, 0, Width, Height)));
+                                }
                             } 
                         }
                     }
@@ -556,10 +572,10 @@ namespace Genghis.Windows.Forms
                 SizeF MyTextSize = new SizeF();
 
                 float percent = 0;
-                // The percentage is taken against Maximum alone, not against the Minimum to
-                // Maximum span. Value 50 of Maximum 200 shows 25 %, even if Minimum is 20. The
-                // float is not rounded, so Value 1 of Maximum 3 shows "33.33333%".
-                percent = ((float)this._iValue / this._maxValue) * 100;
+                // The percentage is taken against the Minimum to Maximum span. Value 50 of 0 to 200
+                // shows 25 %, and of 20 to 200 it shows 16.66667 %. The float is not rounded, so
+                // Value 1 of 0 to 3 shows "33.33333%".
+                percent = this.FilledFraction() * 100;
 
                 if (this._displayProgressTextType == ProgressTextType.Percentage)
                 {
@@ -587,16 +603,16 @@ namespace Genghis.Windows.Forms
                 TextRect.Y = ((int)(this.ClientRectangle.Height - TextRect.Height) / 2);
 
                 //Draw the text on the graphics object
-                
+                SolidBrush textBrush = new SolidBrush(this.ForeColor);
                 if (this._displayProgressTextType == ProgressTextType.Percentage)
                 {
-                    textGraphics.DrawString(percent.ToString() + "%", this.Font, new SolidBrush(this.ForeColor), TextRect);
+                    textGraphics.DrawString(percent.ToString() + "%", this.Font, textBrush, TextRect);
                 }
                 else if (this._displayProgressTextType == ProgressTextType.Value)
                 {
-                    textGraphics.DrawString(this._iValue.ToString(), this.Font, new SolidBrush(this.ForeColor), TextRect);
+                    textGraphics.DrawString(this._iValue.ToString(), this.Font, textBrush, TextRect);
                 }
-                    
+                textBrush.Dispose();
             }
         }
 
@@ -623,7 +639,7 @@ namespace Genghis.Windows.Forms
                         // The fill is inset 2 pixels on each side. With a client width of 189 and
                         // Value 50 of 100, it runs from x = 2 for 94.5 - 4 = 90.5 pixels. At
                         // Maximum it ends at 187.
-                        paintArea = new RectangleF(2, 2, (((float)this._iValue / this._maxValue) * this.ClientSize.Width - 4), (this.ClientSize.Height - 4));
+                        paintArea = new RectangleF(2, 2, (this.FilledFraction() * this.ClientSize.Width - 4), (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.RightToLeft:
@@ -631,12 +647,11 @@ namespace Genghis.Windows.Forms
                         float temp = 0;
                         // The left edge of the fill moves in from the right as Value grows, while
                         // the right edge stays fixed at Width - 2. With a client width of 189 and
-                        // Value 25 of 100, left = 185 * 0.75 = 138.75 and width = 189 - 138.75 - 2
-                        // = 48.25.
-                        temp = ((this.ClientSize.Width-4) * (1 - ((float)this._iValue / this._maxValue)));
-                        // At Maximum the formula above gives 0, which would put the fill against
-                        // the left edge. Forcing the left edge to 2 keeps the same 2-pixel inset
-                        // used on the other three sides.
+                        // Value 25 of 100, left = 2 + 185 * 0.75 = 140.75 and width = 189 - 140.75
+                        // - 2 = 46.25. At Value 0 the width is 0.
+                        temp = 2 + ((this.ClientSize.Width-4) * (1 - this.FilledFraction()));
+                        // At Maximum the left edge is 2, the same 2-pixel inset used on the other
+                        // three sides.
                         if (this.Value == this._maxValue)
                             temp = 2;
 
@@ -647,18 +662,17 @@ namespace Genghis.Windows.Forms
                         break;
 
                     case DirectionSpecifier.TopToBottom:
-                        paintArea = new RectangleF(2, 2, this.ClientSize.Width - 4, ((float)this._iValue / this._maxValue) * this.ClientSize.Height - 4);
+                        paintArea = new RectangleF(2, 2, this.ClientSize.Width - 4, this.FilledFraction() * this.ClientSize.Height - 4);
                         break;
 
                     case DirectionSpecifier.BottomToTop:
                         float bfloat = 0;
                         // The top edge of the fill drops as Value falls, and the bottom edge stays
-                        // at Height - 2. With a client height of 27 and Value 50 of 100, top = 23
-                        // * 0.5 = 11.5 and height = 27 - 11.5 - 2 = 13.5.
-                        bfloat = ((this.ClientSize.Height - 4) * (1 - ((float)this._iValue / this._maxValue)));
-                        // The same correction as in RightToLeft applies here: at Maximum the top
-                        // edge is pinned to 2 instead of 0, so the full bar keeps its 2-pixel
-                        // inset.
+                        // at Height - 2. With a client height of 27 and Value 50 of 100, top = 2 +
+                        // 23 * 0.5 = 13.5 and height = 27 - 13.5 - 2 = 11.5.
+                        bfloat = 2 + ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
+                        // As in RightToLeft, at Maximum the top edge is 2, so the full bar keeps
+                        // its 2-pixel inset.
                         if (this.Value == this._maxValue)
                             bfloat = 2;
 
@@ -668,11 +682,12 @@ namespace Genghis.Windows.Forms
                     // No defined direction reaches this branch. A value cast from outside the enum
                     // is drawn as LeftToRight.
                     default:
-                        paintArea = new RectangleF(2, 2, ((float)this._iValue / this._maxValue) * this.ClientSize.Width - 4, (this.ClientSize.Height - 4));
+                        paintArea = new RectangleF(2, 2, this.FilledFraction() * this.ClientSize.Width - 4, (this.ClientSize.Height - 4));
                         break;
                 }
                 //Filling with basic fill
                 graphics.FillRectangle(fillBrush, paintArea);
+                fillBrush.Dispose();
 
                 // The text is drawn after the fill so that it stays on top of it.
                 DrawProgressText(graphics);
@@ -713,9 +728,9 @@ namespace Genghis.Windows.Forms
                 switch (this._direction)
                 {
                     case DirectionSpecifier.LeftToRight:
-                        // Together with the next line this works out to Width * Value / Maximum,
-                        // the filled length measured from the starting edge.
-                        iCurrentPosition = this.ClientSize.Width * (1 - ((float)this._iValue / this._maxValue));
+                        // Together with the next line this works out to Width times the filled
+                        // part of the range, the filled length measured from the starting edge.
+                        iCurrentPosition = this.ClientSize.Width * (1 - this.FilledFraction());
                         iCurrentPosition = this.ClientSize.Width - iCurrentPosition;
                         // Only whole 8-pixel blocks are drawn, and any remainder is dropped. With
                         // a client width of 189 and Value 50 of 100, the filled length is 94.5,
@@ -737,7 +752,9 @@ namespace Genghis.Windows.Forms
 
                         if (this._iValue == this._maxValue)
                         {
+                            fillBrush.Dispose();
                             fillBrush = new SolidBrush(this.BackColor);
+                            borderPen.Dispose();
                             borderPen = new Pen(this.BackColor,2);
                             graphics.DrawLine(borderPen, this.Width - 1, 0, this.Width - 1, this.Height);
                         }
@@ -745,7 +762,7 @@ namespace Genghis.Windows.Forms
                         break;
 
                     case DirectionSpecifier.RightToLeft:
-                        iCurrentPosition = this.ClientSize.Width * (1 - ((float)this._iValue / this._maxValue));
+                        iCurrentPosition = this.ClientSize.Width * (1 - this.FilledFraction());
                         iCurrentPosition = this.ClientSize.Width - iCurrentPosition;
                         iNumberofBlocks = (int)(iCurrentPosition / iBlockSize);
                         // The first block starts 8 + 2 pixels in from the right, so its right edge
@@ -766,14 +783,16 @@ namespace Genghis.Windows.Forms
                         }
                         if (this._iValue == this._maxValue)
                         {
+                            fillBrush.Dispose();
                             fillBrush = new SolidBrush(this.BackColor);
+                            borderPen.Dispose();
                             borderPen = new Pen(this.BackColor,2);
                             graphics.DrawLine(borderPen, 0, 0, 2, this.Height+50);
                         }
                         break;
 
                     case DirectionSpecifier.TopToBottom:
-                        iCurrentPosition = this.ClientSize.Height * (1 - ((float)this._iValue / this._maxValue));
+                        iCurrentPosition = this.ClientSize.Height * (1 - this.FilledFraction());
                         iCurrentPosition = this.ClientSize.Height - iCurrentPosition;
                         iNumberofBlocks = (int)(iCurrentPosition / iBlockSize);
                         for (int i=0; i<iNumberofBlocks; i++)
@@ -788,7 +807,9 @@ namespace Genghis.Windows.Forms
                         }
                         if (this._iValue == this._maxValue)
                         {
+                            fillBrush.Dispose();
                             fillBrush = new SolidBrush(this.BackColor);
+                            borderPen.Dispose();
                             borderPen = new Pen(this.BackColor,2);
                             graphics.DrawLine(borderPen, 0, this.Height - 2, this.Width, this.Height - 2);
                         }
@@ -797,10 +818,10 @@ namespace Genghis.Windows.Forms
                     case DirectionSpecifier.BottomToTop:
                         // Unlike the other three directions, this one scales Height - 1 rather
                         // than Height. The filled length is therefore Height - (Height - 1) * (1 -
-                        // Value / Maximum), so an empty bar still measures 1 pixel. With Height
+                        // filled part), so an empty bar still measures 1 pixel. With Height
                         // 27: at 0 % it is 27 - 26 = 1 pixel, giving 0 blocks; at 50 % it is 27 -
                         // 13 = 14 pixels, giving 1 block.
-                        iCurrentPosition = (this.ClientSize.Height-1) * (1 - ((float)this._iValue / this._maxValue));
+                        iCurrentPosition = (this.ClientSize.Height-1) * (1 - this.FilledFraction());
                         iCurrentPosition = this.ClientSize.Height - iCurrentPosition;
                         iNumberofBlocks = (int)(iCurrentPosition / iBlockSize);
                         // The first block starts 8 + 2 pixels up from the bottom, and later blocks
@@ -819,13 +840,17 @@ namespace Genghis.Windows.Forms
 
                         if (this._iValue == this._maxValue)
                         {
+                            fillBrush.Dispose();
                             fillBrush = new SolidBrush(this.BackColor);
+                            borderPen.Dispose();
                             borderPen = new Pen(this.BackColor,2);
                             graphics.DrawLine(borderPen,0,1,this.Width,1);
                         }
 
                         break;
                 }
+                fillBrush.Dispose();
+                borderPen.Dispose();
 
                 DrawProgressText(graphics);
                 graphics.Flush();
@@ -859,25 +884,25 @@ namespace Genghis.Windows.Forms
                 switch (this._direction)
                 {
                     case DirectionSpecifier.LeftToRight:
-                        paintArea = new RectangleF(2, 2, (((float)this._iValue / this._maxValue) * this.ClientSize.Width - 4), (this.ClientSize.Height - 4));
+                        paintArea = new RectangleF(2, 2, (this.FilledFraction() * this.ClientSize.Width - 4), (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.RightToLeft:
                         float temp = 0;
-                        temp = ((this.ClientSize.Width - 4) * (1 - ((float)this._iValue / this._maxValue)));
+                        temp = 2 + ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
                         if (this.Value == this._maxValue)
                             temp = 2;
                         paintArea = new RectangleF(temp, 2, (this.ClientSize.Width - temp - 2), (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.TopToBottom:
-                        paintArea = new RectangleF(2, 2, this.ClientSize.Width - 4, ((float)this._iValue / this._maxValue) * this.ClientSize.Height - 4);
+                        paintArea = new RectangleF(2, 2, this.ClientSize.Width - 4, this.FilledFraction() * this.ClientSize.Height - 4);
                         gradientMode = LinearGradientMode.Vertical;
                         break;
 
                     case DirectionSpecifier.BottomToTop:
                         float btbfloat = 0;
-                        btbfloat = ((this.ClientSize.Height - 4) * (1 - ((float)this._iValue / this._maxValue)));
+                        btbfloat = 2 + ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
                         if (this.Value == this._maxValue)
                             btbfloat = 2;
                         paintArea = new RectangleF(2, btbfloat, this.ClientSize.Width - 4, (this.ClientSize.Height - btbfloat - 2));
@@ -885,7 +910,7 @@ namespace Genghis.Windows.Forms
                         break;
 
                     default:
-                        paintArea = new RectangleF(2, 2, ((float)this._iValue / this._maxValue) * this.ClientSize.Width - 4, (this.ClientSize.Height - 4));
+                        paintArea = new RectangleF(2, 2, this.FilledFraction() * this.ClientSize.Width - 4, (this.ClientSize.Height - 4));
                         break;
                 }
 
@@ -908,7 +933,8 @@ namespace Genghis.Windows.Forms
                     graphics.FillRectangle(solidFill, paintArea);
                     solidFill.Dispose();
                 }
-                else
+                // The gradient brush needs an area of some size, so an empty fill draws nothing.
+                else if (paintArea.Width > 0 && paintArea.Height > 0)
                 {
                     //Create the gradient brush from the 2 colors
                     LinearGradientBrush linearBrush = new LinearGradientBrush(paintArea, newColor1, newColor2, gradientMode);
@@ -954,6 +980,7 @@ namespace Genghis.Windows.Forms
                 }
 
                 graphics.Flush();
+                fillBrush.Dispose();
 
                 //Draw the text if DisplayProgressText is set to true
                 DrawProgressText(graphics);
@@ -985,9 +1012,10 @@ namespace Genghis.Windows.Forms
                     paintArea = new RectangleF(2, 2, this.ClientSize.Width - 4, this.ClientSize.Height-4);
                     // The whole image is stretched over the inset area first. The part not yet
                     // reached is then painted over with BackColor, so the image is revealed in
-                    // place instead of being scaled to the progress. DrawImage rejects a null
-                    // image, so ProgressImage has to be set before this style paints at runtime.
-                    graphics.DrawImage(_progressImage, paintArea);
+                    // place instead of being scaled to the progress. Without a ProgressImage
+                    // only the background and the text are drawn.
+                    if (_progressImage != null)
+                        graphics.DrawImage(_progressImage, paintArea);
 
                 float temp = 0;
                 switch (this._direction)
@@ -996,22 +1024,22 @@ namespace Genghis.Windows.Forms
                         // The cover starts where the progress ends and runs to the far edge. With
                         // a client width of 189 and Value 25 of 100, temp = 185 * 0.75 = 138.75,
                         // and the cover spans x = 50.25 to 189.
-                        temp = ((this.ClientSize.Width - 4) * (1 - ((float)this._iValue / this._maxValue)));
+                        temp = ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
                         paintArea = new RectangleF(this.ClientSize.Width - temp, 2, temp, (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.RightToLeft:
-                        temp = ((this.ClientSize.Width - 4) * (1 - ((float)this._iValue / this._maxValue)));
+                        temp = ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
                         paintArea = new RectangleF(2, 2, temp, (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.TopToBottom:
-                        temp = ((this.ClientSize.Height - 4) * (1 - ((float)this._iValue / this._maxValue)));
+                        temp = ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
                         paintArea = new RectangleF(2, this.ClientSize.Height - temp, (this.ClientSize.Width - 4), temp);
                         break;
 
                     case DirectionSpecifier.BottomToTop:
-                        temp = ((this.ClientSize.Height - 4) * (1 - ((float)this._iValue / this._maxValue)));
+                        temp = ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
                         paintArea = new RectangleF(2, 2, (this.ClientSize.Width - 4), temp);
                         break;
                 }
@@ -1023,6 +1051,7 @@ namespace Genghis.Windows.Forms
                 {
                         graphics.FillRectangle(fillBrush, paintArea);
                 }
+                fillBrush.Dispose();
                 //Draw the text if DisplayProgressText is set to true
                 DrawProgressText(graphics);
             }
@@ -1033,6 +1062,18 @@ namespace Genghis.Windows.Forms
         }
 
         # region Common_functions
+        /// <summary>
+        /// Gives the part of the range from Minimum to Maximum that Value fills, from 0 to 1.
+        /// </summary>
+        /// <returns></returns>
+        private float FilledFraction()
+        {
+            // An empty range counts as full, as Value then equals Maximum.
+            if (this._maxValue == this._minValue)
+                return 1;
+            return (float)(this._iValue - this._minValue) / (this._maxValue - this._minValue);
+        }
+
         /// <summary>
         /// This function checks to make sure the value passed is not negative preventing the progress bar from going bezerk
         /// </summary>
