@@ -644,21 +644,21 @@ namespace Genghis.Windows.Forms
 
                     case DirectionSpecifier.RightToLeft:
 
-                        float temp = 0;
+                        float fillLeft = 0;
                         // The left edge of the fill moves in from the right as Value grows, while
                         // the right edge stays fixed at Width - 2. With a client width of 189 and
                         // Value 25 of 100, left = 2 + 185 * 0.75 = 140.75 and width = 189 - 140.75
                         // - 2 = 46.25. At Value 0 the width is 0.
-                        temp = 2 + ((this.ClientSize.Width-4) * (1 - this.FilledFraction()));
+                        fillLeft = 2 + ((this.ClientSize.Width-4) * (1 - this.FilledFraction()));
                         // At Maximum the left edge is 2, the same 2-pixel inset used on the other
                         // three sides.
                         if (this.Value == this._maxValue)
-                            temp = 2;
+                            fillLeft = 2;
 
                         if (this._minValue > 0)
-                            paintArea = new RectangleF(temp, 2, (this.ClientSize.Width - temp - 2), (this.ClientSize.Height - 4));
+                            paintArea = new RectangleF(fillLeft, 2, (this.ClientSize.Width - fillLeft - 2), (this.ClientSize.Height - 4));
                         else
-                            paintArea = new RectangleF(temp, 2, (this.ClientSize.Width - temp - 2), (this.ClientSize.Height - 4));
+                            paintArea = new RectangleF(fillLeft, 2, (this.ClientSize.Width - fillLeft - 2), (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.TopToBottom:
@@ -666,17 +666,17 @@ namespace Genghis.Windows.Forms
                         break;
 
                     case DirectionSpecifier.BottomToTop:
-                        float bfloat = 0;
+                        float fillTop = 0;
                         // The top edge of the fill drops as Value falls, and the bottom edge stays
                         // at Height - 2. With a client height of 27 and Value 50 of 100, top = 2 +
                         // 23 * 0.5 = 13.5 and height = 27 - 13.5 - 2 = 11.5.
-                        bfloat = 2 + ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
+                        fillTop = 2 + ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
                         // As in RightToLeft, at Maximum the top edge is 2, so the full bar keeps
                         // its 2-pixel inset.
                         if (this.Value == this._maxValue)
-                            bfloat = 2;
+                            fillTop = 2;
 
-                        paintArea = new RectangleF(2, bfloat, this.ClientSize.Width - 4, (this.ClientSize.Height - bfloat - 2));
+                        paintArea = new RectangleF(2, fillTop, this.ClientSize.Width - 4, (this.ClientSize.Height - fillTop - 2));
                         break;
 
                     // No defined direction reaches this branch. A value cast from outside the enum
@@ -888,11 +888,11 @@ namespace Genghis.Windows.Forms
                         break;
 
                     case DirectionSpecifier.RightToLeft:
-                        float temp = 0;
-                        temp = 2 + ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
+                        float fillLeft = 0;
+                        fillLeft = 2 + ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
                         if (this.Value == this._maxValue)
-                            temp = 2;
-                        paintArea = new RectangleF(temp, 2, (this.ClientSize.Width - temp - 2), (this.ClientSize.Height - 4));
+                            fillLeft = 2;
+                        paintArea = new RectangleF(fillLeft, 2, (this.ClientSize.Width - fillLeft - 2), (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.TopToBottom:
@@ -901,11 +901,11 @@ namespace Genghis.Windows.Forms
                         break;
 
                     case DirectionSpecifier.BottomToTop:
-                        float btbfloat = 0;
-                        btbfloat = 2 + ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
+                        float fillTop = 0;
+                        fillTop = 2 + ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
                         if (this.Value == this._maxValue)
-                            btbfloat = 2;
-                        paintArea = new RectangleF(2, btbfloat, this.ClientSize.Width - 4, (this.ClientSize.Height - btbfloat - 2));
+                            fillTop = 2;
+                        paintArea = new RectangleF(2, fillTop, this.ClientSize.Width - 4, (this.ClientSize.Height - fillTop - 2));
                         gradientMode = LinearGradientMode.Vertical;
                         break;
 
@@ -1017,30 +1017,30 @@ namespace Genghis.Windows.Forms
                     if (_progressImage != null)
                         graphics.DrawImage(_progressImage, paintArea);
 
-                float temp = 0;
+                float coverLength = 0;
                 switch (this._direction)
                 {
                     case DirectionSpecifier.LeftToRight:
                         // The cover starts where the progress ends and runs to the far edge. With
-                        // a client width of 189 and Value 25 of 100, temp = 185 * 0.75 = 138.75,
-                        // and the cover spans x = 50.25 to 189.
-                        temp = ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
-                        paintArea = new RectangleF(this.ClientSize.Width - temp, 2, temp, (this.ClientSize.Height - 4));
+                        // a client width of 189 and Value 25 of 100, coverLength = 185 * 0.75 =
+                        // 138.75, and the cover spans x = 50.25 to 189.
+                        coverLength = ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
+                        paintArea = new RectangleF(this.ClientSize.Width - coverLength, 2, coverLength, (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.RightToLeft:
-                        temp = ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
-                        paintArea = new RectangleF(2, 2, temp, (this.ClientSize.Height - 4));
+                        coverLength = ((this.ClientSize.Width - 4) * (1 - this.FilledFraction()));
+                        paintArea = new RectangleF(2, 2, coverLength, (this.ClientSize.Height - 4));
                         break;
 
                     case DirectionSpecifier.TopToBottom:
-                        temp = ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
-                        paintArea = new RectangleF(2, this.ClientSize.Height - temp, (this.ClientSize.Width - 4), temp);
+                        coverLength = ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
+                        paintArea = new RectangleF(2, this.ClientSize.Height - coverLength, (this.ClientSize.Width - 4), coverLength);
                         break;
 
                     case DirectionSpecifier.BottomToTop:
-                        temp = ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
-                        paintArea = new RectangleF(2, 2, (this.ClientSize.Width - 4), temp);
+                        coverLength = ((this.ClientSize.Height - 4) * (1 - this.FilledFraction()));
+                        paintArea = new RectangleF(2, 2, (this.ClientSize.Width - 4), coverLength);
                         break;
                 }
                 graphics.Flush();
