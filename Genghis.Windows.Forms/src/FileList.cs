@@ -137,7 +137,7 @@ namespace Genghis.Windows.Forms
         /// </summary>
         private string[] files;
         private SelectionModeType enmSelectionMode;		
-        private System.Drawing.Image img_fileopen;
+        private System.Drawing.Image imgFileIcon;
         /// <summary>
         /// Tooltip of the list, made on the first selection and disposed with the components.
         /// </summary>
@@ -557,10 +557,10 @@ namespace Genghis.Windows.Forms
                 PropertyInfo propInfo = obj.GetType().GetProperty(propertyName);
                 if (propInfo != null)
                 {
-                    object intValue = propInfo.GetValue(obj, null);
-                    if (intValue != null)
+                    object propertyValue = propInfo.GetValue(obj, null);
+                    if (propertyValue != null)
                     {
-                        return Convert.ToInt32(intValue);
+                        return Convert.ToInt32(propertyValue);
                     }
                 }
                 return -1;
@@ -588,7 +588,7 @@ namespace Genghis.Windows.Forms
                     {
                         this.oToolTip = new ToolTip(this.components);
                     }
-                    oToolTip.Tag = ((FileItem)(this.lstFiles.Items[this.lstFiles.SelectedIndex])).FullPath.ToString();
+                    oToolTip.Tag = ((FileItem)(this.lstFiles.Items[this.lstFiles.SelectedIndex])).FullPath;
                     oToolTip.AutoPopDelay = 2000;
                     oToolTip.InitialDelay = 500;
                     oToolTip.ReshowDelay = 0;
@@ -596,11 +596,11 @@ namespace Genghis.Windows.Forms
 
                     //Set a FileInfo object to be the selected file so we can retrieve the 
                     //Date created and the File Size.
-                    FileInfo selectedFile = new FileInfo(((FileItem)(this.lstFiles.Items[this.lstFiles.SelectedIndex])).FullPath.ToString());
+                    FileInfo selectedFile = new FileInfo(((FileItem)(this.lstFiles.Items[this.lstFiles.SelectedIndex])).FullPath);
 
                     //Create a StringBuilder for the tooltip text.
                     StringBuilder toolTipText = new StringBuilder();
-                    toolTipText.Append("Name: " + ((FileItem)(this.lstFiles.Items[this.lstFiles.SelectedIndex])).FileName.ToString() + "\n");
+                    toolTipText.Append("Name: " + ((FileItem)(this.lstFiles.Items[this.lstFiles.SelectedIndex])).FileName + "\n");
                     toolTipText.Append("Date Created: " + selectedFile.CreationTime.ToShortDateString() + "\n");
                     // The size is in bytes. The date uses the current culture's short date format.
                     toolTipText.Append("FileSize: " + selectedFile.Length.ToString());
@@ -659,13 +659,13 @@ namespace Genghis.Windows.Forms
                         #region File Icon from File.
                         //store the icon image to access its size.
                         Icon icon = IconReader.GetFileIcon(((FileItem)(this.lstFiles.Items[e.Index])).FullPath, IconReader.EnumIconSize.Small, false);
-                        img_fileopen = icon.ToBitmap();
+                        imgFileIcon = icon.ToBitmap();
                         icon.Dispose();
-                        SizeF imgSize = img_fileopen.PhysicalDimension;
+                        SizeF imgSize = imgFileIcon.PhysicalDimension;
                         // The icon is centered vertically. For a row from 36 to 54 with a 16-pixel
                         // icon, y = 45 - 8 = 37.
-                        e.Graphics.DrawImage(img_fileopen, e.Bounds.X + 5, (e.Bounds.Bottom + e.Bounds.Top)/2 - imgSize.Height/2);
-                        img_fileopen.Dispose();
+                        e.Graphics.DrawImage(imgFileIcon, e.Bounds.X + 5, (e.Bounds.Bottom + e.Bounds.Top)/2 - imgSize.Height/2);
+                        imgFileIcon.Dispose();
                         // The text starts 25 pixels to the right, past the icon.
                         r.Offset(25,0);
                         #endregion
@@ -904,8 +904,7 @@ namespace Genghis.Windows.Forms
                 // gives "report". For a name with no extension, "." has length 1 and the full name
                 // is returned.
                 string extension = "." + fileInformation.Extension;
-                extension = fileInformation.Name.Substring(0, fileInformation.Name.Length - extension.Length + 1).ToString();
-                return extension;
+                return fileInformation.Name.Substring(0, fileInformation.Name.Length - extension.Length + 1);
             }
         }
     }
